@@ -1,6 +1,4 @@
-// A plain stand-in for the Unity engine, written for this project from what src/ calls; not Unity's
-// code. It holds the loaded scene's objects and plays frames of 0.02 s (Start, FixedUpdate, gravity and
-// box contacts, coroutines, Update); a box is the transform's scale.
+// A plain stand-in for the Unity engine, written for this project from what src/ calls; not Unity's code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,8 +19,7 @@ namespace UnityEngine
 
     public class Object
     {
-        public static Object FindObjectOfType(Type type) => Engine.Live<Object>().FirstOrDefault(type.IsInstanceOfType);
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+        public static T FindObjectOfType<T>() => Engine.Live<T>().FirstOrDefault();
     }
 
     public class Component : Object
@@ -32,13 +29,9 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
-    public class Behaviour : Component
+    public class MonoBehaviour : Component
     {
         public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
-    {
         internal bool started;
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
     }
@@ -55,8 +48,8 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        public static List<GameObject> All = new List<GameObject>();
-        internal List<Component> components = new List<Component>();
+        public static List<GameObject> All = new();
+        internal List<Component> components = new();
         public string name;
         public bool activeSelf = true;
         public Transform transform;
@@ -83,7 +76,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         internal float fallSpeed;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public Vector3 position => transform.position;
         public void MovePosition(Vector3 position) => transform.position = position;
     }
 
@@ -105,7 +98,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Dictionary<string, float> axes = new Dictionary<string, float>();
+        public static Dictionary<string, float> axes = new();
         public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
     }
 
@@ -117,10 +110,10 @@ namespace UnityEngine
     public static class Engine
     {
         static double now;
-        static List<(IEnumerator routine, double due)> waiting = new List<(IEnumerator, double)>();
-        static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+        static List<(IEnumerator routine, double due)> waiting = new();
+        static HashSet<(Collider, Collider)> contacts = new();
 
-        internal static List<T> Live<T>() => GameObject.All.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
+        public static List<T> Live<T>() => GameObject.All.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
 
         internal static void Resume(IEnumerator routine)
         {
@@ -130,17 +123,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void Unload()
-        {
-            GameObject.All.Clear();
-            waiting.Clear();
-            contacts.Clear();
-        }
-
         public static void Play(float seconds)
         {
             for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++)
             {
+                Each("Start");
                 Each("FixedUpdate");
                 Physics();
                 foreach (var wait in waiting.Where(w => w.due <= now + 1e-6).ToList())
@@ -153,16 +140,11 @@ namespace UnityEngine
             }
         }
 
-        // Start runs once, just before a script's first update.
         static void Each(string method)
         {
-            foreach (var script in Live<MonoBehaviour>().Where(s => s.enabled && s.gameObject.activeInHierarchy))
+            foreach (var script in Live<MonoBehaviour>().Where(s => s.enabled && s.gameObject.activeInHierarchy && s.started != (method == "Start")))
             {
-                if (!script.started)
-                {
-                    script.started = true;
-                    Call(script, "Start");
-                }
+                script.started = true;
                 Call(script, method);
             }
         }
@@ -173,10 +155,10 @@ namespace UnityEngine
             found?.Invoke(script, args);
         }
 
-        static bool Touching(Transform a, Transform b, float drop)
+        static bool Touching(Transform a, Transform b)
         {
-            Vector3 gap = a.position - b.position - new Vector3(0, drop, 0), size = (a.localScale + b.localScale) * 0.5f;
-            return Math.Abs(gap.x) <= size.x + 1e-3f && Math.Abs(gap.y) <= size.y + 1e-3f && Math.Abs(gap.z) <= size.z + 1e-3f;
+            Vector3 gap = a.position - b.position, size = (a.localScale + b.localScale) * 0.5f;
+            return Math.Abs(gap.x) <= size.x && Math.Abs(gap.y) <= size.y && Math.Abs(gap.z) <= size.z;
         }
 
         static void Touch(Collider own, Collider other)
@@ -193,16 +175,16 @@ namespace UnityEngine
             var colliders = Live<Collider>();
             foreach (var body in Live<Rigidbody>())
             {
-                bool resting = colliders.Any(c => !c.isTrigger && c.gameObject != body.gameObject && Touching(body.transform, c.transform, 0.01f));
+                bool resting = colliders.Any(c => !c.isTrigger && c.transform.position.y < body.position.y && Touching(body.transform, c.transform));
                 body.fallSpeed = resting ? 0 : body.fallSpeed + 9.81f * Time.fixedDeltaTime;
-                body.position -= new Vector3(0, body.fallSpeed * Time.fixedDeltaTime, 0);
+                body.transform.position -= new Vector3(0, body.fallSpeed * Time.fixedDeltaTime, 0);
             }
-            var touching = new HashSet<(Collider, Collider)>();
+            HashSet<(Collider, Collider)> touching = new();
             foreach (var a in colliders)
             {
                 foreach (var b in colliders.SkipWhile(c => c != a).Skip(1))
                 {
-                    if ((a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null) && Touching(a.transform, b.transform, 0) && touching.Add((a, b)) && !contacts.Contains((a, b)))
+                    if ((a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null) && Touching(a.transform, b.transform) && touching.Add((a, b)) && !contacts.Contains((a, b)))
                     {
                         Touch(a, b);
                         Touch(b, a);
@@ -224,23 +206,17 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-    }
-
     public static class SceneManager
     {
-        // The build's scenes in order: a name and what lays out its objects.
-        public static List<(string name, Action layout)> scenes = new List<(string, Action)>();
+        public static List<(string name, Action layout)> scenes = new();
         static int active;
 
-        public static Scene GetActiveScene() => new Scene { name = scenes[active].name };
+        public static (string name, Action layout) GetActiveScene() => scenes[active];
         public static void LoadScene(string sceneName) => LoadScene(scenes.FindIndex(s => s.name == sceneName));
 
         public static void LoadScene(int sceneBuildIndex)
         {
-            Engine.Unload();
+            GameObject.All.Clear();
             active = sceneBuildIndex;
             scenes[active].layout();
         }
