@@ -17,7 +17,8 @@ public class pauseScreen : MonoBehaviour
 
     public void home()
     {
-        // home does not reset counters; retry does.
+        star.resetStar();
+        distance.resetDistance();
         SceneManager.LoadScene(0);
     }
 

@@ -88,7 +88,8 @@ public class GameTests
     [Fact]
     public void Home_GoesBackToTheMenu()
     {
-        Assert.Equal("Menu", Play("mainMenu.play", "pauseScreen.home"));
+        Assert.Equal("Menu", Play("mainMenu.play", "wait 1", "pauseScreen.home"));
+        Assert.Equal((0, 0), (displayCoin.count, displayDis.disCount));
         Assert.Equal("no button pauseScreen.home in Menu", Program.Run("pauseScreen.home"));
     }
 
