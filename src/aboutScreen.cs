@@ -10,7 +10,7 @@ public class aboutScreen : MonoBehaviour
     {
         liveAbout.SetActive(true);
         // Only disables the other script component; the how-to panel object stays as it is.
-        livehowto.GetComponent<howtoplayScreen>().enabled = false;
+        livehowto.enabled = false;
     }
 
     public void close() { 

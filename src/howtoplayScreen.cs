@@ -10,7 +10,7 @@ public class howtoplayScreen : MonoBehaviour
     {
         livehowto.SetActive(true);
         // Disables only the about script, not its open panel.
-        liveAbout.GetComponent<aboutScreen>().enabled = false;
+        liveAbout.enabled = false;
     }
 
     public void close() {
