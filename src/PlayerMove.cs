@@ -74,8 +74,7 @@ public class PlayerMove : MonoBehaviour
     {
         if (collision.gameObject.name == "Goal")
         {
-            // Clearing alive stops movement; distance keeps counting because displayDis stays
-            // enabled.
+            // Clearing alive stops movement and, through displayDis, the distance count.
             alive = false;
             win.WinScreen();
         }
